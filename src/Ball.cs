@@ -1022,8 +1022,8 @@ public class BoxJumper : MonoBehaviour
 
     public virtual void Update()
     {
-        // stop starts at 1 and nothing shown clears it, so the force is applied only if stop is
-        // set to 0 elsewhere. When applied, it happens once.
+        // stop starts at 1 and entering the trigger clears it, so the force is applied once per
+        // entry.
         if (stop == 0)
         {
             box.rigidbody.AddForce((Vector3.up * speed));
@@ -1033,6 +1033,7 @@ public class BoxJumper : MonoBehaviour
 
     public virtual void OnTriggerEnter(Collider col)
     {
+        stop = 0;
     }
 }
 
