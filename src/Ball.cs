@@ -1,8 +1,5 @@
 using UnityEngine;
-#pragma warning disable 1591
 using System;
-using Boo.Lang.Runtime;
-using Boo.Lang;
 
 
 [Serializable]
