@@ -352,7 +352,7 @@ public class Launcher : MonoBehaviour
             if (Time.time > nextFire)
             {
                 nextFire = Time.time + fireRate;
-                GameObject _clone = ((GameObject)((GameObject)Instantiate(projectile, this.transform.position, this.transform.rotation)));
+                Instantiate(projectile, this.transform.position, this.transform.rotation);
                 --Balls;
             }
         }
@@ -1123,7 +1123,7 @@ public class RockBlockE : MonoBehaviour
         }
         if (Break <= 0)
         {
-            GameObject _clone = ((GameObject)((GameObject)Instantiate(dust, this.transform.position, this.transform.rotation)));
+            Instantiate(dust, this.transform.position, this.transform.rotation);
             Destroy(this.gameObject);
         }
     }
@@ -1239,23 +1239,23 @@ public class GameData : MonoBehaviour
             this.Ran = UnityEngine.Random.Range(1, 6);
             if (Ran == 1)
             {
-                GameObject _clone = ((GameObject)((GameObject)Instantiate(projectile, Spawner1.position, Spawner1.rotation)));
+                Instantiate(projectile, Spawner1.position, Spawner1.rotation);
             }
             if (Ran == 2)
             {
-                GameObject _clone2 = ((GameObject)((GameObject)Instantiate(projectile, Spawner2.position, Spawner2.rotation)));
+                Instantiate(projectile, Spawner2.position, Spawner2.rotation);
             }
             if (Ran == 3)
             {
-                GameObject _clone3 = ((GameObject)((GameObject)Instantiate(projectile, Spawner3.position, Spawner3.rotation)));
+                Instantiate(projectile, Spawner3.position, Spawner3.rotation);
             }
             if (Ran == 4)
             {
-                GameObject _clone4 = ((GameObject)((GameObject)Instantiate(projectile, Spawner4.position, Spawner4.rotation)));
+                Instantiate(projectile, Spawner4.position, Spawner4.rotation);
             }
             if (Ran == 5)
             {
-                GameObject _clone5 = ((GameObject)((GameObject)Instantiate(projectile, Spawner5.position, Spawner5.rotation)));
+                Instantiate(projectile, Spawner5.position, Spawner5.rotation);
             }
             --Bullies;
         }

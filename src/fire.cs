@@ -13,7 +13,7 @@ public class fire : MonoBehaviour
 // fireRate seconds.
 if(Input.GetKey("j") && Time.time > nextFire){
         nextFire = Time.time + fireRate;
-        GameObject fireBullet = Instantiate(projectile, transform.position, transform.rotation) as GameObject;
+        Instantiate(projectile, transform.position, transform.rotation);
         }
  }
 } 
