@@ -40,7 +40,7 @@ public virtual void Start() {
   ScoreSort score = (ScoreSort)ScoreBoard.GetComponent(typeof(ScoreSort));
   // Only the position scales with the screen. The 900x300 box is fixed in pixels, and the default
   // negative x starts it left of the screen edge.
-  GUI.Label(new Rect(Screen.width * textPos.x,Screen.height * textPos.y,900,300),((((((((((((("1. " + score.score1) + "\n2. ") + score.score2) + "\n3. ") + score.score3) + "\n4. ") + score.score4) + "\n5. ") + score.score5))))));
+  GUI.Label(new Rect(Screen.width * textPos.x,Screen.height * textPos.y,900,300),("1. " + score.score1 + "\n2. " + score.score2 + "\n3. " + score.score3 + "\n4. " + score.score4 + "\n5. " + score.score5));
   if(GUI.Button(new Rect(Screen.width * buttonPos1.x,Screen.height * buttonPos1.y,200,50),"Clear data")){
    // These five key names must match the ones ScoreSort reads, or clearing leaves the shown scores
    // in place.
